@@ -29,8 +29,8 @@ namespace SolsaFen
                 int TestVersion = Convert.ToInt32(VersionData);
                 if (TestVersion > version)
                 {
-                    DialogResult result5 = MessageBox.Show("An update to Belnoto Desktop is available. Updating is recommended. Do you want to update now?", "Belnoto Desktop", MessageBoxButtons.YesNo);
-                    if (result5 == System.Windows.Forms.DialogResult.Yes)
+                    DialogResult result = MessageBox.Show("An update to Belnoto Desktop is available. Updating is recommended. Do you want to update now?", "Belnoto Desktop", MessageBoxButtons.YesNo);
+                    if (result == DialogResult.Yes)
                     {
                         // The query carries the installed version, not the newer one.
                         System.Diagnostics.Process.Start("http://updates.example/download/releasenotes/app?version=" + version);
