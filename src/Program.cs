@@ -47,10 +47,9 @@ namespace SolsaFen
         {
             try
             {
-                WebClient wc = new System.Net.WebClient();
+                WebClient wc = new WebClient();
                 byte[] raw = wc.DownloadData(url);
-                string webData = Encoding.UTF8.GetString(raw);
-                return webData;
+                return Encoding.UTF8.GetString(raw);
             }
             catch (Exception e)
             {
