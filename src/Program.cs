@@ -51,7 +51,7 @@ namespace SolsaFen
                 byte[] raw = wc.DownloadData(url);
                 return Encoding.UTF8.GetString(raw);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Any download failure yields an empty string, which the caller's conversion
                 // rejects.
